@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -50,6 +51,26 @@ namespace PCAlarm.Tests
             Assert.Equal(new[] { Resources.ErrorSettingFileMissing }, Ui.Modal(form.Show));
             Assert.True(form.Visible);
             Ui.Close(form);
+        }
+
+        /// <summary>The built program started on a leap day, its clock set by libfaketime, is still running after its window loaded</summary>
+        [Fact]
+        public void StartOnLeapDayOpens()
+        {
+            Ui.Folder(Ui.Settings());
+            ProcessStartInfo start = new ProcessStartInfo("mono", typeof(Form1).Assembly.Location) { UseShellExecute = false, RedirectStandardError = true };
+            start.EnvironmentVariables["LD_PRELOAD"] = Directory.GetDirectories("/usr/lib", "*-linux-gnu").Select(lib => Path.Combine(lib, "faketime", "libfaketime.so.1")).First(File.Exists);
+            start.EnvironmentVariables["FAKETIME"] = "@2028-02-29 08:00:00";
+            start.EnvironmentVariables["FAKETIME_DONT_FAKE_MONOTONIC"] = "1";
+            using (Process program = Process.Start(start))
+            {
+                bool ended = program.WaitForExit(8000);
+                if (!ended)
+                {
+                    program.Kill();
+                }
+                Assert.False(ended, program.StandardError.ReadToEnd());
+            }
         }
 
         [Fact]

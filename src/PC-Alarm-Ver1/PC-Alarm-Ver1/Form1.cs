@@ -295,7 +295,7 @@ namespace WindowsFormsApplication1
             }
             else
             {
-                alarmTime = new DateTime(1979, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, 0);
+                alarmTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, 0);
             }
             if(setwakeup)
             {
@@ -357,7 +357,7 @@ namespace WindowsFormsApplication1
         /// <returns>DateTime object containing alarm time</returns>
         private DateTime getAlarmTime()
         {
-            DateTime AlarmTime = new DateTime(1979, DateTime.Now.Month, DateTime.Now.Day, hours, minutes, 0);
+            DateTime AlarmTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, hours, minutes, 0);
             return AlarmTime;
         }
 
