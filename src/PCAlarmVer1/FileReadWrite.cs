@@ -28,6 +28,11 @@ namespace PCAlarmVer1
             foreach (String line in lines)
             {
 
+                if (line.IndexOf('=') < 0)
+                {
+                    row++;
+                    continue;
+                }
                 dict[row] = (line.Substring(0, lines[row].LastIndexOf('=')));
                 if (dict[row] != "AUDIO_PATH" && dict[row] != "DEFAULT_MESSAGE")
                 {

@@ -26,12 +26,14 @@ namespace PCAlarm.Tests
         }
 
         [Fact]
-        public void SettingsLineWithoutEqualsSignShowsErrorAndClosesTheWindow()
+        public void BlankLineAndLineWithoutEqualsSignAreSkipped()
         {
-            Ui.Folder("SET_DEFAULT_TIME\nMONDAY=1");
+            Ui.Folder("SET_DEFAULT_TIME\n\nLOOP_AUDIO=1\nSET_DEFAULT_MESSAGE=1\nDEFAULT_MESSAGE=起きて");
             Form1 form = new Form1();
-            Assert.StartsWith(Resources.Error, Ui.Modal(form.Show).Single());
-            Assert.False(form.Visible);
+            Assert.Empty(Ui.Modal(form.Show));
+            Assert.True(form.Visible);
+            Assert.True(Ui.Get<CheckBox>(form, "loopcheckbox").Checked);
+            Assert.Equal("起きて", Ui.Get<TextBox>(form, "MessageTB").Text);
             Ui.Close(form);
         }
 
