@@ -33,19 +33,19 @@ namespace PCAlarmVer1
                     row++;
                     continue;
                 }
-                dict[row] = (line.Substring(0, lines[row].LastIndexOf('=')));
+                dict[row] = (line.Substring(0, lines[row].IndexOf('=')));
                 if (dict[row] != "AUDIO_PATH" && dict[row] != "DEFAULT_MESSAGE")
                 {
                     values[row] = zero_one(lines[row].Substring(lines[row].LastIndexOf('=') + 1));
                 }
                 else if (dict[row] == "AUDIO_PATH")
                 {
-                    audiopath = lines[row].Substring(lines[row].LastIndexOf('=') + 1);
+                    audiopath = lines[row].Substring(lines[row].IndexOf('=') + 1);
                     values[row] = 0;
                 }
                 else if (dict[row] == "DEFAULT_MESSAGE")
                 {
-                    defaultmessage = lines[row].Substring(lines[row].LastIndexOf('=') + 1);
+                    defaultmessage = lines[row].Substring(lines[row].IndexOf('=') + 1);
                     values[row] = 0;
                 }
                 Console.WriteLine("Bool:" + values[row] + " Dict:" + dict[row]);

@@ -46,17 +46,17 @@ namespace PCAlarm.Tests
             Ui.Get<CheckBox>(dialog, "sunday").Checked = true;
             Ui.Get<DateTimePicker>(dialog, "defaultTimePicker").Value = DateTime.Today.AddHours(6.75);
             Ui.Get<CheckBox>(dialog, "wakeUpCheck").Checked = true;
-            Ui.Get<TextBox>(dialog, "defaultMessageBox").Text = "テスト";
+            Ui.Get<TextBox>(dialog, "defaultMessageBox").Text = "テスト=1";
             Ui.Get<Button>(dialog, "saveButton").PerformClick();
 
             Assert.True(dialog.IsDisposed);
             Assert.Equal(Ui.Settings("SET_DEFAULT_TIME=1", "SUNDAY=1", "TIME_HOURS=6", "TIME_MINUTES=45", "SET_DEFAULT_AUDIO=1",
-                "AUDIO_PATH=" + file, "WAKE_UP=1", "DEFAULT_MESSAGE=テスト"), File.ReadAllText("files/settings.txt"));
+                "AUDIO_PATH=" + file, "WAKE_UP=1", "DEFAULT_MESSAGE=テスト=1"), File.ReadAllText("files/settings.txt"));
             Form1 next = Ui.Start();
             Assert.Equal(new TimeSpan(6, 45, 0), Ui.Get<DateTimePicker>(next, "TimePicker").Value.TimeOfDay);
             Assert.Equal("own.mp3", Ui.Get<Label>(next, "chooseAudioLabel").Text);
             Assert.True(Ui.Get<CheckBox>(next, "wakeUpCheckBox").Checked);
-            Assert.Equal("テスト", Ui.Get<TextBox>(next, "MessageTB").Text);
+            Assert.Equal("テスト=1", Ui.Get<TextBox>(next, "MessageTB").Text);
             Ui.Close(next);
             Ui.Close(main);
         }
