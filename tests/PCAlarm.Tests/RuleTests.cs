@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using PCAlarmVer1;
 using WindowsFormsApplication1;
 using Xunit;
-using Resources = PCAlarm.Properties.Resources;
 
 namespace PCAlarm.Tests
 {
