@@ -5,8 +5,8 @@ namespace PCAlarmVer1
 {
     class FileReadWrite
     {
-        String[] dict = new string[20];
-        short[] values = new short[20];
+        String[] dict = new string[SETTINGS_FILE_MAX_ROWS];
+        short[] values = new short[SETTINGS_FILE_MAX_ROWS];
         const int SETTINGS_FILE_MAX_ROWS = 20;
         String audiopath;
         String defaultmessage;
