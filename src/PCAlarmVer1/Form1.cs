@@ -357,8 +357,7 @@ namespace WindowsFormsApplication1
         /// <returns>DateTime object containing alarm time</returns>
         private DateTime getAlarmTime()
         {
-            DateTime AlarmTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, hours, minutes, 0);
-            return AlarmTime;
+            return new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, hours, minutes, 0);
         }
 
         private void update_nextalarmtime()
