@@ -166,8 +166,7 @@ namespace PCAlarmVer1
             short minutes = 0;
             foreach (string key in keys)
             {
-                string setting = key;
-                switch (setting)
+                switch (key)
                 {
                     case "SET_DEFAULT_TIME":
                         if (values[index] == 1)
@@ -317,7 +316,7 @@ namespace PCAlarmVer1
                         this.defaultMessageBox.Text = this.FRW.fetchDefaultMessage();
                         break;
                 }
-                index = (short)(index + 1);
+                index++;
                 this.defaultTimePicker.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, hours, minutes, 0);
             }
             if (File.Exists(this.audiopath))
