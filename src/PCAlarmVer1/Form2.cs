@@ -81,7 +81,7 @@ namespace PCAlarmVer1
             this.Close();
         }
 
-        private void dateTimePicker1_ValueChanged(object sender, EventArgs e)
+        private void defaultTimePicker_ValueChanged(object sender, EventArgs e)
         {
         }
 
@@ -372,7 +372,7 @@ namespace PCAlarmVer1
             this.defaultTimePicker.Format = DateTimePickerFormat.Time;
             this.defaultTimePicker.Name = "defaultTimePicker";
             this.defaultTimePicker.ShowUpDown = true;
-            this.defaultTimePicker.ValueChanged += new EventHandler(this.dateTimePicker1_ValueChanged);
+            this.defaultTimePicker.ValueChanged += new EventHandler(this.defaultTimePicker_ValueChanged);
             manager.ApplyResources(this.defaultTimeCheck, "defaultTimeCheck");
             this.defaultTimeCheck.Name = "defaultTimeCheck";
             this.defaultTimeCheck.UseVisualStyleBackColor = true;
