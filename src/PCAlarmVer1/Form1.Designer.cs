@@ -102,7 +102,7 @@ namespace WindowsFormsApplication1
             // 
             this.終了ToolStripMenuItem.Name = "終了ToolStripMenuItem";
             resources.ApplyResources(this.終了ToolStripMenuItem, "終了ToolStripMenuItem");
-            this.終了ToolStripMenuItem.Click += new System.EventHandler(this.closeToolStripMenuItem_Click);
+            this.終了ToolStripMenuItem.Click += new System.EventHandler(this.ExitToolStripMenuItem_Click);
             // 
             // openFileDialog1
             // 

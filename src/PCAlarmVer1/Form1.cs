@@ -732,7 +732,7 @@ namespace WindowsFormsApplication1
             System.Diagnostics.Process.Start("README.pdf");
         }
 
-        private void closeToolStripMenuItem_Click(object sender, EventArgs e)
+        private void ExitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Close();
         }
